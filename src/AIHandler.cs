@@ -12,7 +12,7 @@ public class AIHandler : MonoBehaviour {
 	public bool fullyAccelerated;
 	public float jitter = 0.2f;
 	public float baseVelocity = 0.04f;
-	private Transform lastPosition;
+	private Vector3 lastPosition;
 	public bool inBounds;
 	
 	// Update is called once per frame
@@ -30,9 +30,7 @@ public class AIHandler : MonoBehaviour {
 			timer -= Time.deltaTime;
 		}
 		if (inBounds) {
-			// This stores the Transform reference itself, not a copy of the position, so it always
-			// holds the current position.
-			lastPosition = transform;
+			lastPosition = transform.position;
 		}
 		// Do the moving.
 		MoveCreature();
@@ -77,7 +75,7 @@ public class AIHandler : MonoBehaviour {
 			inBounds = false;
 			// Turning by pi reverses the heading so the creature heads back into the field.
 			angle += Mathf.PI;
-			transform.position = lastPosition.position;
+			transform.position = lastPosition;
 		}
 	}
 	void OnTriggerEnter2D(Collider2D target) {
