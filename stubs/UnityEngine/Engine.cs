@@ -29,11 +29,10 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Takes an object and its children out of the scene, to be held as a prefab.</summary>
-		public static GameObject Prefab(GameObject prefab) {
+		public static void Prefab(GameObject prefab) {
 			foreach (GameObject o in prefab.Tree()) {
 				objects.Remove(o);
 			}
-			return prefab;
 		}
 
 		/// <summary>Runs one frame with these keys pressed in it.</summary>

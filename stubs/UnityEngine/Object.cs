@@ -68,7 +68,7 @@ namespace UnityEngine {
 		/// <summary>A new object enters the scene.</summary>
 		public GameObject(string name, params Type[] components) {
 			this.name = name;
-			transform = AddComponent<Transform>();
+			transform = (Transform)AddComponent(typeof(Transform));
 			foreach (Type type in components) {
 				AddComponent(type);
 			}
@@ -91,10 +91,6 @@ namespace UnityEngine {
 			component.gameObject = this;
 			components.Add(component);
 			return component;
-		}
-
-		public T AddComponent<T>() where T : Component {
-			return (T)AddComponent(typeof(T));
 		}
 
 		public T GetComponent<T>() {
