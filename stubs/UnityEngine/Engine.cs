@@ -15,10 +15,6 @@ namespace UnityEngine {
 		internal static int pendingLevel = -1;
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-		static Engine() {
-			Random.Seed();
-		}
-
 		/// <summary>Empties the scene and seeds Random again, as a new start of the program does.</summary>
 		public static void Clear() {
 			objects.Clear();
@@ -103,22 +99,21 @@ namespace UnityEngine {
 						now.Add((a, b));
 						if (!touching.Contains((a, b))) {
 							Message(a, b, "OnTriggerEnter2D");
+							Message(b, a, "OnTriggerEnter2D");
 						}
 					}
 				}
 			}
 			foreach ((Collider2D a, Collider2D b) in touching.Where(pair => !now.Contains(pair)).ToList()) {
 				Message(a, b, "OnTriggerExit2D");
+				Message(b, a, "OnTriggerExit2D");
 			}
 			touching = now;
 		}
 
-		static void Message(Collider2D a, Collider2D b, string method) {
-			foreach (MonoBehaviour behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList()) {
-				Send(behaviour, method, b);
-			}
-			foreach (MonoBehaviour behaviour in b.gameObject.components.OfType<MonoBehaviour>().ToList()) {
-				Send(behaviour, method, a);
+		static void Message(Collider2D to, Collider2D other, string method) {
+			foreach (MonoBehaviour behaviour in to.gameObject.components.OfType<MonoBehaviour>().ToList()) {
+				Send(behaviour, method, other);
 			}
 		}
 	}

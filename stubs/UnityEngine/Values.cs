@@ -44,10 +44,11 @@ namespace UnityEngine {
 
 	/// <summary>Seeded with a fixed number, so that a run repeats.</summary>
 	public static class Random {
-		internal static System.Random generator;
+		const int seed = 1;
+		static System.Random generator = new System.Random(seed);
 
 		internal static void Seed() {
-			generator = new System.Random(1);
+			generator = new System.Random(seed);
 		}
 
 		public static float value { get { return (float)generator.NextDouble(); } }
