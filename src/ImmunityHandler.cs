@@ -15,9 +15,10 @@ public class ImmunityHandler : MonoBehaviour {
 	public int elementHit;
 	
 	void Update () {
-		if (proximalHit) {
+		if (proximalHit || directHit) {
 			// A direct hit takes precedence over the near miss from the same blast. The kill zone
-			// sits inside the effect zone, so both flags can be set together.
+			// sits inside the effect zone, so both flags can be set together, or the direct hit
+			// alone when the creature reaches the kill zone in a later step.
 			if (directHit) {
 				// Direct hit
 				CheckDirectHit();
