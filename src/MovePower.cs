@@ -20,8 +20,8 @@ public class MovePower : MonoBehaviour
 		
 	void FixedUpdate ()
 	{
-		// The cursor world position is read here by AIHandler.Startle and used by the spawn
-		// methods.
+		// The cursor's world position is set here. AIHandler.Startle reads it and the spawn methods
+		// use it.
 		worldVector = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
 		mouseX = worldVector.x;
 		mouseY = worldVector.y;
